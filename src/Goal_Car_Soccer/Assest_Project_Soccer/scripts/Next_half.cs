@@ -101,9 +101,7 @@ public class Next_half : MonoBehaviour {
 
         Text_totoalCoins.text = "" + total_coin;
 
-		int T_coin = PlayerPrefs.GetInt("Total Coins");
-		T_coin = T_coin + total_coin;
-		PlayerPrefs.SetInt("Total Coins",T_coin);
+		PlayerPrefs.SetInt("Total Coins",PlayerPrefs.GetInt("Total Coins") + total_coin);
 		if (Score.Total_Shoot_Player < Score.Goal_player) 
 		{
 			Score.Total_Shoot_Player = Score.Goal_player;
