@@ -24,7 +24,6 @@ public class ThrowFootBall : MonoBehaviour
 
     public int getRandom()
     {
-       int no = Random.Range(0,5);
-       return no;
+       return Random.Range(0,5);
     }
 }
