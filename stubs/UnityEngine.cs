@@ -82,7 +82,7 @@ public class Camera : Component
     public Ray ScreenPointToRay(Vector3 position)
     {
         Vector3 d = new Vector3(position.x - 400, position.y - 300, 520);
-        return new Ray { origin = transform.position, direction = d * (1 / (float)Math.Sqrt(d.x * d.x + d.y * d.y + d.z * d.z)) };
+        return new Ray { origin = transform.position, direction = d * (1 / MathF.Sqrt(d.x * d.x + d.y * d.y + d.z * d.z)) };
     }
 }
 
